@@ -110,8 +110,9 @@ namespace ImportacaoDeNotas
         private void dgvTitulo_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             // The grid must always keep one row, because AllowUserToAddRows is off and the code
-            // reads rows and the current cell without checking.
-            if (dgvTitulo.Rows.Count < 1)
+            // reads rows and the current cell without checking. A grid being disposed has no
+            // columns left and gets no row.
+            if (dgvTitulo.Rows.Count < 1 && dgvTitulo.Columns.Count > 0)
                 dgvTitulo.Rows.Add();
         }
 
@@ -858,10 +859,12 @@ namespace ImportacaoDeNotas
             {
                 atualizaTotal(view);
             }
-            else if (args.Control == true && args.KeyValue == 86)
+            else if (args.Control == true && args.KeyCode == Keys.V)
             {
+                // KeyCode is compared because Mono's KeyValue also carries the Ctrl bit.
+                ctrlV(view);
             }
-            else if (args.Control == true && args.KeyValue == 67)
+            else if (args.Control == true && args.KeyCode == Keys.C)
             {
                 // This applies only to whole-row selections. The first character of every copied
                 // line is dropped before the text is put back on the clipboard.
@@ -1104,7 +1107,7 @@ namespace ImportacaoDeNotas
 
         private void Sair(Object sender, EventArgs e)
         {
-            Application.Exit();
+            this.Close();
         }
 
         [System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.LinkDemand, Flags = System.Security.Permissions.SecurityPermissionFlag.UnmanagedCode)]
