@@ -870,6 +870,9 @@ namespace ImportacaoDeNotas
                 // line is dropped before the text is put back on the clipboard.
                 if (view.SelectedRows.Count > 0)
                 {
+                    // Mono's grid does not copy on Ctrl+C by itself, so the selection is put on
+                    // the clipboard here first.
+                    Clipboard.SetDataObject(view.GetClipboardContent());
                     string[] arrType = Clipboard.GetText().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                     for (int i = 0; i < arrType.Length; i++)
                     {

@@ -192,6 +192,20 @@ namespace ImportacaoDeNotas.Tests
         }
 
         [Test]
+        public void CtrlC_copia_as_linhas_selecionadas_sem_o_cabecalho_da_linha()
+        {
+            janela.Preencher(1, "529.982.247-25", "10");
+            janela.Grade.Rows[0].Selected = true;
+            janela.Grade.Rows[1].Selected = true;
+
+            janela.Tecla(Keys.Control | Keys.C);
+
+            var linhas = Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.None);
+            Assert.AreEqual(2, linhas.Length);
+            StringAssert.StartsWith("529.982.247-25\t10\t", linhas[1]);
+        }
+
+        [Test]
         public void Tab_no_CPF_CNPJ_vai_para_a_primeira_celula_vazia()
         {
             janela.Preencher(0, "529.982.247-25", "10", "15/01/2024");
