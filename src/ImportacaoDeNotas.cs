@@ -1110,6 +1110,8 @@ namespace ImportacaoDeNotas
 
         private void Sair(Object sender, EventArgs e)
         {
+            // Close asks through FormClosing once; under Mono, Application.Exit here made the
+            // handler's own Application.Exit ask again on every Yes.
             this.Close();
         }
 

@@ -58,7 +58,8 @@ namespace ImportacaoDeNotas.Tests
             Assert.AreEqual(new[] { "529.982.247-25", "150,00", "15/01/2024", "15/02/2024", "123456/001", "José da Conceição",
                 "Rua das Acácias, 100", "Centro", "São Paulo", "SP", "01310-100", "(11) 3333-4444", "cliente@exemplo.com.br",
                 "NFE35240111222333000181550010001234561000000010" }, janela.Linha(0));
-            Assert.AreEqual(new[] { "150,50", "15/03/2024", "123456/002" }, janela.Linha(1).Skip(1).Where((v, i) => i != 1).Take(3).ToArray());
+            var linha1 = janela.Linha(1);
+            Assert.AreEqual(new[] { "150,50", "15/03/2024", "123456/002" }, new[] { linha1[1], linha1[3], linha1[4] });
             Assert.IsTrue(janela.Grade.Rows.Cast<DataGridViewRow>().SelectMany(r => r.Cells.Cast<DataGridViewCell>()).All(c => c.Style.BackColor != Color.Yellow));
             Assert.AreEqual("R$ 300,50 | Linha 1 de 2", janela.Rodape);
 
