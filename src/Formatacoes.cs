@@ -15,7 +15,8 @@ namespace ImportacaoDeNotas
 
         public static string formataNumeros(object value, ref string error)
         {
-            // A comma is treated like a dot so either decimal separator is accepted; every other
+            // A comma is treated like a dot so either decimal separator is accepted; a minus sign
+            // before the first digit is kept, so a negative value stays negative; every other
             // non-digit character is dropped.
             string inputValue = value.ToString().Replace(",", ".");
 
@@ -41,7 +42,8 @@ namespace ImportacaoDeNotas
                     || currentCaractere == "7"
                     || currentCaractere == "8"
                     || currentCaractere == "9"
-                    || currentCaractere == ".")
+                    || currentCaractere == "."
+                    || (currentCaractere == "-" && currentIndex == 0))
                 {
 
                     if (currentCaractere == ".")

@@ -326,6 +326,12 @@ namespace ImportacaoDeNotas
 
         private void geraArquivo()
         {
+            // The grid is validated first; with invalid data the error box is shown and no file
+            // is generated.
+            validacaoDados();
+            if (!IsValid)
+                return;
+
             SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.Filter = "CSV Files (*.csv)|*.csv|All files (*.*)|*.*";
 
@@ -961,6 +967,9 @@ namespace ImportacaoDeNotas
                 if (removeOptions.Count > 0)
                     view.Rows.RemoveAt(dgvRow.Index);
             }
+            // Removing every row leaves the row added by RowsRemoved without a current cell.
+            if (view.CurrentCell == null)
+                view.CurrentCell = view[0, 0];
             atualizaTotal(view);
         }
 

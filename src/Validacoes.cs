@@ -143,9 +143,15 @@ namespace ImportacaoDeNotas
 
         public bool ValidaCNPJ(string value)
         {
-            // A value that is not 14 characters after stripping throws in Substring or int.Parse
-            // and is caught as invalid.
+            // A value that is not 14 characters after stripping fails; a non-digit throws in
+            // int.Parse and is caught as invalid.
             value = value.Replace(".", "").Replace("/", "").Replace("-", "");
+
+            if (value.Length != 14)
+            {
+                return false;
+            }
+
             int[] DigitoCNPJ = new int[14];
             int[] Soma = { 0, 0 };
             int[] Resultado = { 0, 0 };

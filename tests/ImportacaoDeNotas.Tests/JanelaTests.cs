@@ -123,6 +123,12 @@ namespace ImportacaoDeNotas.Tests
                 "11222333000181;150,50;15/01/2024;15/03/2024;123456/002;Loja Exemplo;Av. Brasil, 5;Jardim;Rio de Janeiro;RJ;20040002;;;NFE2" },
                 File.ReadAllLines(arquivo));
             File.Delete(arquivo);
+
+            janela.Grade.Rows[1].Cells["colCPFCNPJ"].Value = "11.222.333/0001-82";
+            janela.Responder(Janela.Botao("OK"));
+            janela.Tecla(Keys.F7);
+            Assert.AreEqual("Erro durante a geração do arquivo: Alguns valores informados estão inválidos. Por favor verifique!", janela.Mensagens.Last());
+            Assert.IsFalse(File.Exists(arquivo));
         }
 
         [Test]

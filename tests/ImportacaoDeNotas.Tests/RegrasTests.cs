@@ -40,6 +40,7 @@ namespace ImportacaoDeNotas.Tests
             Assert.IsFalse(validacoes.ValidaCNPJ("11.222.333/0001-71"));
             Assert.IsFalse(validacoes.ValidaCNPJ("11.222.333/0001-82"));
             Assert.IsFalse(validacoes.ValidaCNPJ("11.222.333/0001-8"));
+            Assert.IsFalse(validacoes.ValidaCNPJ("11.222.333/0001-819"));
         }
 
         [Test]
@@ -121,6 +122,7 @@ namespace ImportacaoDeNotas.Tests
             Assert.AreEqual("1500,45", formatacoes.formataNumeros("R$ 1500.456"));
             Assert.AreEqual("0,5", formatacoes.formataNumeros(",5"));
             Assert.AreEqual("12", formatacoes.formataNumeros("1-2"));
+            Assert.AreEqual("-10,5", Formatacoes.formataNumeros("-10,5", ref erro));
             Assert.AreEqual("", Formatacoes.formataNumeros("1,2,3", ref erro));
             Assert.AreEqual("Valor inválido.Apenas uma virgula/ponto é permitido", erro);
         }
