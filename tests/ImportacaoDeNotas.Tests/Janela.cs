@@ -25,6 +25,9 @@ namespace ImportacaoDeNotas.Tests
 
         public Janela()
         {
+            // O diálogo de arquivo do Mono abre na última pasta usada ou, se ela não existe, na Área
+            // de Trabalho; sem esta pasta ele mostra um aviso próprio antes de qualquer resposta.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             timer.Tick += Responde;
             timer.Start();
             Form.Show();
