@@ -135,30 +135,30 @@ namespace ImportacaoDeNotas
             // A non-string value becomes null through "as", and formataNumeros then throws on
             // ToString.
             string inputValue = value as string;
-            string textoSemNumeros = String.Empty;
+            string somenteNumeros = String.Empty;
             string retorno = String.Empty;
-            textoSemNumeros = this.formataNumeros(inputValue);
+            somenteNumeros = this.formataNumeros(inputValue);
 
             // Ten digits give (NN) NNNN-NNNN and eleven give (NN) NNNNN-NNNN, e.g. 11987654321
             // becomes (11) 98765-4321.
-            if (textoSemNumeros.Length == 10)
+            if (somenteNumeros.Length == 10)
             {
                 retorno += "(";
-                retorno += textoSemNumeros.Substring(0, 2);
+                retorno += somenteNumeros.Substring(0, 2);
                 retorno += ") ";
-                retorno += textoSemNumeros.Substring(2, 4);
+                retorno += somenteNumeros.Substring(2, 4);
                 retorno += "-";
-                retorno += textoSemNumeros.Substring(6, 4);
+                retorno += somenteNumeros.Substring(6, 4);
                 return retorno;
             }
-            else if (textoSemNumeros.Length == 11)
+            else if (somenteNumeros.Length == 11)
             {
                 retorno += "(";
-                retorno += textoSemNumeros.Substring(0, 2);
+                retorno += somenteNumeros.Substring(0, 2);
                 retorno += ") ";
-                retorno += textoSemNumeros.Substring(2, 5);
+                retorno += somenteNumeros.Substring(2, 5);
                 retorno += "-";
-                retorno += textoSemNumeros.Substring(7, 4);
+                retorno += somenteNumeros.Substring(7, 4);
                 return retorno;
             }
             else
@@ -171,16 +171,16 @@ namespace ImportacaoDeNotas
         public string formataCep(object value, ref string error)
         {
             string inputValue = value as string;
-            string textoSemNumeros = String.Empty;
-            textoSemNumeros = this.formataNumeros(inputValue);
+            string somenteNumeros = String.Empty;
+            somenteNumeros = this.formataNumeros(inputValue);
 
             string retorno = String.Empty;
 
-            if (textoSemNumeros.Length == 8)
+            if (somenteNumeros.Length == 8)
             {
-                retorno += textoSemNumeros.Substring(0, 5);
+                retorno += somenteNumeros.Substring(0, 5);
                 retorno += "-";
-                retorno += textoSemNumeros.Substring(5, 3);
+                retorno += somenteNumeros.Substring(5, 3);
             }
             else
             {
@@ -193,31 +193,31 @@ namespace ImportacaoDeNotas
         public string formataData(object value, ref string error)
         {
             string inputValue = value as string;
-            string textoSemNumeros = String.Empty;
-            textoSemNumeros = this.formataNumeros(inputValue);
+            string somenteNumeros = String.Empty;
+            somenteNumeros = this.formataNumeros(inputValue);
 
             string retorno = String.Empty;
 
             // Eight digits are read as DDMMYYYY, e.g. 01022024 becomes 01/02/2024; one or two
             // digits mean a day in the current month and year; four mean DDMM of the current year.
-            for (int i = 0; i < textoSemNumeros.Length; i++)
+            for (int i = 0; i < somenteNumeros.Length; i++)
             {
-                if (textoSemNumeros.Length == 8)
+                if (somenteNumeros.Length == 8)
                 {
                     if (i == 1)
                     {
-                        retorno += textoSemNumeros[i].ToString() + "/";
+                        retorno += somenteNumeros[i].ToString() + "/";
                     }
                     else if (i == 3)
                     {
-                        retorno += textoSemNumeros[i].ToString() + "/";
+                        retorno += somenteNumeros[i].ToString() + "/";
                     }
                     else
                     {
-                        retorno += textoSemNumeros[i].ToString();
+                        retorno += somenteNumeros[i].ToString();
                     }
                 }
-                else if ((textoSemNumeros.Length == 2) || (textoSemNumeros.Length == 1))
+                else if ((somenteNumeros.Length == 2) || (somenteNumeros.Length == 1))
                 {
                     // The length guard stops the short forms from being appended again on later
                     // loop passes.
@@ -225,7 +225,7 @@ namespace ImportacaoDeNotas
                     {
                         string mesZero = null;
                         string diaZero = null;
-                        if (textoSemNumeros.Length == 1)
+                        if (somenteNumeros.Length == 1)
                         {
                             diaZero = "0";
                         }
@@ -233,15 +233,15 @@ namespace ImportacaoDeNotas
                         {
                             mesZero = "0";
                         }
-                        retorno += diaZero + textoSemNumeros + "/" + mesZero + DateTime.Now.Month + "/" + DateTime.Now.Year;
+                        retorno += diaZero + somenteNumeros + "/" + mesZero + DateTime.Now.Month + "/" + DateTime.Now.Year;
                     }
 
                 }
-                else if (textoSemNumeros.Length == 4)
+                else if (somenteNumeros.Length == 4)
                 {
                     if (retorno.ToString().Length < 10)
                     {
-                        retorno += textoSemNumeros.Substring(0, 2) + "/" + textoSemNumeros.Substring(2, 2) + "/" + DateTime.Now.Year;
+                        retorno += somenteNumeros.Substring(0, 2) + "/" + somenteNumeros.Substring(2, 2) + "/" + DateTime.Now.Year;
                     }
                 }
             }
@@ -284,11 +284,11 @@ namespace ImportacaoDeNotas
 
         public string formataUF(object value, ref string error)
         {
-            string textoSemNumeros = this.formataNumeros(value);
+            string somenteNumeros = this.formataNumeros(value);
 
             // Accepts exactly two characters with no digit or separator, then uppercases; letters
             // are not checked against a list of states.
-            if (value.ToString().Length == 2 && textoSemNumeros.Length == 0)
+            if (value.ToString().Length == 2 && somenteNumeros.Length == 0)
             {
                 return value.ToString().ToUpper();
             }
@@ -305,33 +305,33 @@ namespace ImportacaoDeNotas
             // point.
             string inputValue = value.ToString().Replace(".", "").Replace("-", "").Replace("/", "");
 
-            string textoSemNumeros = String.Empty;
+            string somenteNumeros = String.Empty;
 
-            textoSemNumeros = this.formataNumeros(inputValue);
+            somenteNumeros = this.formataNumeros(inputValue);
 
             string retorno = String.Empty;
 
-            if (textoSemNumeros.Length == 11) //CPF
+            if (somenteNumeros.Length == 11) //CPF
             {
-                retorno += textoSemNumeros.Substring(0, 3);
+                retorno += somenteNumeros.Substring(0, 3);
                 retorno += ".";
-                retorno += textoSemNumeros.Substring(3, 3);
+                retorno += somenteNumeros.Substring(3, 3);
                 retorno += ".";
-                retorno += textoSemNumeros.Substring(6, 3);
+                retorno += somenteNumeros.Substring(6, 3);
                 retorno += "-";
-                retorno += textoSemNumeros.Substring(9, 2);
+                retorno += somenteNumeros.Substring(9, 2);
             }
-            else if (textoSemNumeros.Length == 14)  //CNPJ
+            else if (somenteNumeros.Length == 14)  //CNPJ
             {
-                retorno += textoSemNumeros.Substring(0, 2);
+                retorno += somenteNumeros.Substring(0, 2);
                 retorno += ".";
-                retorno += textoSemNumeros.Substring(2, 3);
+                retorno += somenteNumeros.Substring(2, 3);
                 retorno += ".";
-                retorno += textoSemNumeros.Substring(5, 3);
+                retorno += somenteNumeros.Substring(5, 3);
                 retorno += "/";
-                retorno += textoSemNumeros.Substring(8, 4);
+                retorno += somenteNumeros.Substring(8, 4);
                 retorno += "-";
-                retorno += textoSemNumeros.Substring(12, 2);
+                retorno += somenteNumeros.Substring(12, 2);
             }
             else
             {

@@ -27,7 +27,7 @@ namespace ImportacaoDeNotas
         public string _directory;
 
         bool isTitulo = false;
-        bool isValide = false;
+        bool regrasValidas = false;
 
         public ImportacaoDeNotas()
         {
@@ -137,7 +137,7 @@ namespace ImportacaoDeNotas
         }
 
         private void titleChek() { isTitulo = true; }
-        private void regrasValid() { isValide = ValidarRegras(); }
+        private void regrasValid() { regrasValidas = ValidarRegras(); }
         private void editEnd(DataGridView dgv) { dgv.EndEdit(); }
 
         public void InvokeMethod<T>(GenericDelegate<T> method, T value)
@@ -190,7 +190,7 @@ namespace ImportacaoDeNotas
             {
                 this.Invoke(new MethodInvoker(regrasValid));
 
-                if (isValide)
+                if (regrasValidas)
                 {
                     IsValid = true;
                     // While a file is being generated, the success message is suppressed and only
@@ -220,25 +220,25 @@ namespace ImportacaoDeNotas
             DateTime emissao = DateTime.MinValue;
             DateTime dataVenci = DateTime.MinValue;
             var culInfo = new CultureInfo("pt-BR", true);
-            object[] von2 = new object[view.Rows.Count];
-            bool cpfCnpjVal = false;
+            object[] seusNumeros = new object[view.Rows.Count];
+            bool seuNumeroRepetido = false;
             string coluAnterior = string.Empty;
             bool validation = true;
-            bool IsEmpty = false;
+            bool rowHasData = false;
 
             foreach (DataGridViewRow row in view.Rows)
             {
-                IsEmpty = false;
+                rowHasData = false;
                 foreach (var cell in row.Cells)
                 {
                     if (((DataGridViewCell)cell).Value != null)
                     {
-                        IsEmpty = true;
+                        rowHasData = true;
                         break;
                     }
                 }
 
-                if (!IsEmpty)
+                if (!rowHasData)
                     continue;
 
                 foreach (DataGridViewColumn colum in view.Columns)
@@ -263,25 +263,26 @@ namespace ImportacaoDeNotas
                             break;
 
                         case "colSeuNumero":
-                            von2[row.Index] = row.Cells[colum.Index].Value;
+                            seusNumeros[row.Index] = row.Cells[colum.Index].Value;
                             row.Cells["colSeuNumero"].Style.BackColor = System.Drawing.Color.White;
                             row.Cells["colSeuNumero"].ToolTipText = null;
                             int n = 0;
                             // Each "Seu Núm." value is compared with the values stored for every
                             // earlier row and for this row. Rows skipped as empty leave null in
-                            // von2, and ToString on that null throws; the empty catch swallows it.
+                            // seusNumeros, and ToString on that null throws; the empty catch
+                            // swallows it.
                             while (n <= row.Index)
                             {
                                 try
                                 {
-                                    if (((row.Cells[colum.Index].Value).ToString()) == ((von2[n]).ToString()) && row.Index != n)
+                                    if (((row.Cells[colum.Index].Value).ToString()) == ((seusNumeros[n]).ToString()) && row.Index != n)
                                     {
                                         row.Cells["colSeuNumero"].Style.BackColor = System.Drawing.Color.Yellow;
                                         coluAnterior = "Seu Núm.";
                                         row.Cells["colSeuNumero"].ToolTipText = "A coluna " + coluAnterior + " não pode ter seu valor repetido.";
                                         // This flag is not reset between rows. Once a duplicate is
                                         // found, the whole pass returns false.
-                                        cpfCnpjVal = true;
+                                        seuNumeroRepetido = true;
                                     }
                                 }
                                 catch { }
@@ -295,7 +296,7 @@ namespace ImportacaoDeNotas
                 row.Cells["colDataVencimento"].Style.BackColor = System.Drawing.Color.White;
                 row.Cells["colDataEmissao"].Style.BackColor = System.Drawing.Color.White;
 
-                if (cpfCnpjVal)
+                if (seuNumeroRepetido)
                     validation = false;
 
                 // This compares the dates read from this row's columns. Equal dates pass, so the
@@ -498,16 +499,16 @@ namespace ImportacaoDeNotas
 
                         XElement infNFe = xml.Element(ns + "NFe").Element(ns + "infNFe");
                         string chaveDeAcesso = infNFe.Attribute("Id").Value.ToUpper();
-                        string tttime = infNFe.Element(ns + "ide").Element(ns + "dEmi") != null ? infNFe.Element(ns + "ide").Element(ns + "dEmi").Value : String.Empty;
+                        string dEmi = infNFe.Element(ns + "ide").Element(ns + "dEmi") != null ? infNFe.Element(ns + "ide").Element(ns + "dEmi").Value : String.Empty;
                         string dhEmi = infNFe.Element(ns + "ide").Element(ns + "dhEmi") != null ? infNFe.Element(ns + "ide").Element(ns + "dhEmi").Value : String.Empty;
 
-                        if (string.IsNullOrEmpty(tttime))
-                            tttime = dhEmi;
+                        if (string.IsNullOrEmpty(dEmi))
+                            dEmi = dhEmi;
 
                         // Both dEmi and dhEmi begin with yyyy-mm-dd. Characters 8-9 give the day,
                         // 5-6 the month and 0-3 the year, so the result is dd/mm/yyyy. Input
                         // shorter than 10 characters throws from Substring.
-                        string timeEmi = !String.IsNullOrEmpty(tttime) ? tttime.ToString().Substring(8, 2) + "/" + tttime.ToString().Substring(5, 2) + "/" + tttime.ToString().Substring(0, 4) : tttime;
+                        string timeEmi = !String.IsNullOrEmpty(dEmi) ? dEmi.ToString().Substring(8, 2) + "/" + dEmi.ToString().Substring(5, 2) + "/" + dEmi.ToString().Substring(0, 4) : dEmi;
 
                         // The CPF is used when there is no CNPJ. If neither exists, .Value throws,
                         // and the general catch below ends the whole import, including the
@@ -528,7 +529,7 @@ namespace ImportacaoDeNotas
                         string emailSac = infNFe.Element(ns + "dest").Element(ns + "email") != null ? infNFe.Element(ns + "dest").Element(ns + "email").Value : String.Empty;
                         string numNF = infNFe.Element(ns + "ide").Element(ns + "nNF").Value;
 
-                        List<String> numbers = GetProperLayout();
+                        List<String> colNames = GetProperLayout();
 
                         DataTable dt = new DataTable();
                         dt.Columns.Add("numberDup").Caption = "numberDup";
@@ -540,14 +541,14 @@ namespace ImportacaoDeNotas
                         bool hasFat = false;
                         if (infNFe.Element(ns + "infAdic") != null)
                         {
-                            foreach (XElement fat in infNFe.Element(ns + "infAdic").Elements())
+                            foreach (XElement infAdicItem in infNFe.Element(ns + "infAdic").Elements())
                             {
                                 // An obsCont entry with xCampo "dVencFat" gives a fallback due
                                 // date for fat and dup entries that have no dVenc. This loop has
                                 // to run before the cobr loop below, which reads dVencFat.
-                                if (fat.Name.LocalName == "obsCont" && fat.Attribute("xCampo").Value == "dVencFat")
+                                if (infAdicItem.Name.LocalName == "obsCont" && infAdicItem.Attribute("xCampo").Value == "dVencFat")
                                 {
-                                    string dataVenc = fat.Element(ns + "xTexto") != null ? fat.Element(ns + "xTexto").Value : String.Empty;
+                                    string dataVenc = infAdicItem.Element(ns + "xTexto") != null ? infAdicItem.Element(ns + "xTexto").Value : String.Empty;
 
                                     // The text is only rearranged when it is exactly 10 characters
                                     // long. If it is not a valid date afterwards,
@@ -641,7 +642,7 @@ namespace ImportacaoDeNotas
                         int cont = 0;
                         foreach (DataRow dr in dt.Rows)
                         {
-                            foreach (var item in numbers)
+                            foreach (var item in colNames)
                             {
                                 // The grid grows by one row whenever the next installment would go
                                 // past the current last row.
@@ -879,12 +880,12 @@ namespace ImportacaoDeNotas
                     // Mono's grid does not copy on Ctrl+C by itself, so the selection is put on
                     // the clipboard here first.
                     Clipboard.SetDataObject(view.GetClipboardContent());
-                    string[] arrType = Clipboard.GetText().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
-                    for (int i = 0; i < arrType.Length; i++)
+                    string[] lines = Clipboard.GetText().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+                    for (int i = 0; i < lines.Length; i++)
                     {
-                        arrType[i] = arrType[i].Remove(0, 1);
+                        lines[i] = lines[i].Remove(0, 1);
                     }
-                    Clipboard.SetText(string.Join(Environment.NewLine, arrType));
+                    Clipboard.SetText(string.Join(Environment.NewLine, lines));
                 }
             }
             else if (args.KeyValue == 17)
@@ -961,10 +962,10 @@ namespace ImportacaoDeNotas
         private void removeLineSelected()
         {
             DataGridView view = dgvTitulo;
-            DataGridViewSelectedRowCollection removeOptions = view.SelectedRows;
-            foreach (DataGridViewRow dgvRow in removeOptions)
+            DataGridViewSelectedRowCollection selectedRows = view.SelectedRows;
+            foreach (DataGridViewRow dgvRow in selectedRows)
             {
-                if (removeOptions.Count > 0)
+                if (selectedRows.Count > 0)
                     view.Rows.RemoveAt(dgvRow.Index);
             }
             // Removing every row leaves the row added by RowsRemoved without a current cell.

@@ -158,7 +158,7 @@ namespace ImportacaoDeNotas
             bool[] CNPJOk = { false, false };
             // Weight string read with an offset: Soma[0] uses positions 1..12 (5,4,3,2,9,8,...)
             // for digits 0..11, Soma[1] uses positions 0..12 (6,5,...) for digits 0..12.
-            string ftmt = "6543298765432";
+            string pesos = "6543298765432";
 
             try
             {
@@ -166,9 +166,9 @@ namespace ImportacaoDeNotas
                 {
                     DigitoCNPJ[i] = int.Parse(value.Substring(i, 1));
                     if (i <= 11)
-                        Soma[0] += (DigitoCNPJ[i] * int.Parse(ftmt.Substring(i + 1, 1)));
+                        Soma[0] += (DigitoCNPJ[i] * int.Parse(pesos.Substring(i + 1, 1)));
                     if (i <= 12)
-                        Soma[1] += (DigitoCNPJ[i] * int.Parse(ftmt.Substring(i, 1)));
+                        Soma[1] += (DigitoCNPJ[i] * int.Parse(pesos.Substring(i, 1)));
                 }
 
                 for (int i = 0; i < 2; i++)
