@@ -135,9 +135,8 @@ namespace ImportacaoDeNotas
             // A non-string value becomes null through "as", and formataNumeros then throws on
             // ToString.
             string inputValue = value as string;
-            string somenteNumeros = String.Empty;
+            string somenteNumeros = this.formataNumeros(inputValue);
             string retorno = String.Empty;
-            somenteNumeros = this.formataNumeros(inputValue);
 
             // Ten digits give (NN) NNNN-NNNN and eleven give (NN) NNNNN-NNNN, e.g. 11987654321
             // becomes (11) 98765-4321.
@@ -171,8 +170,7 @@ namespace ImportacaoDeNotas
         public string formataCep(object value, ref string error)
         {
             string inputValue = value as string;
-            string somenteNumeros = String.Empty;
-            somenteNumeros = this.formataNumeros(inputValue);
+            string somenteNumeros = this.formataNumeros(inputValue);
 
             string retorno = String.Empty;
 
@@ -193,8 +191,7 @@ namespace ImportacaoDeNotas
         public string formataData(object value, ref string error)
         {
             string inputValue = value as string;
-            string somenteNumeros = String.Empty;
-            somenteNumeros = this.formataNumeros(inputValue);
+            string somenteNumeros = this.formataNumeros(inputValue);
 
             string retorno = String.Empty;
 
@@ -221,7 +218,7 @@ namespace ImportacaoDeNotas
                 {
                     // The length guard stops the short forms from being appended again on later
                     // loop passes.
-                    if (retorno.ToString().Length < 10)
+                    if (retorno.Length < 10)
                     {
                         string mesZero = null;
                         string diaZero = null;
@@ -239,7 +236,7 @@ namespace ImportacaoDeNotas
                 }
                 else if (somenteNumeros.Length == 4)
                 {
-                    if (retorno.ToString().Length < 10)
+                    if (retorno.Length < 10)
                     {
                         retorno += somenteNumeros.Substring(0, 2) + "/" + somenteNumeros.Substring(2, 2) + "/" + DateTime.Now.Year;
                     }
@@ -305,9 +302,7 @@ namespace ImportacaoDeNotas
             // point.
             string inputValue = value.ToString().Replace(".", "").Replace("-", "").Replace("/", "");
 
-            string somenteNumeros = String.Empty;
-
-            somenteNumeros = this.formataNumeros(inputValue);
+            string somenteNumeros = this.formataNumeros(inputValue);
 
             string retorno = String.Empty;
 

@@ -169,9 +169,9 @@ namespace ImportacaoDeNotas
                 if (row.IsNewRow)
                     continue;
                 bool rowHasData = false;
-                foreach (var cell in row.Cells)
+                foreach (DataGridViewCell cell in row.Cells)
                 {
-                    if (((DataGridViewCell)cell).Value != null)
+                    if (cell.Value != null)
                     {
                         rowHasData = true;
                         break;
@@ -222,16 +222,15 @@ namespace ImportacaoDeNotas
             var culInfo = new CultureInfo("pt-BR", true);
             object[] seusNumeros = new object[view.Rows.Count];
             bool seuNumeroRepetido = false;
-            string coluAnterior = string.Empty;
             bool validation = true;
             bool rowHasData = false;
 
             foreach (DataGridViewRow row in view.Rows)
             {
                 rowHasData = false;
-                foreach (var cell in row.Cells)
+                foreach (DataGridViewCell cell in row.Cells)
                 {
-                    if (((DataGridViewCell)cell).Value != null)
+                    if (cell.Value != null)
                     {
                         rowHasData = true;
                         break;
@@ -275,11 +274,10 @@ namespace ImportacaoDeNotas
                             {
                                 try
                                 {
-                                    if (((row.Cells[colum.Index].Value).ToString()) == ((seusNumeros[n]).ToString()) && row.Index != n)
+                                    if (row.Cells[colum.Index].Value.ToString() == seusNumeros[n].ToString() && row.Index != n)
                                     {
                                         row.Cells["colSeuNumero"].Style.BackColor = System.Drawing.Color.Yellow;
-                                        coluAnterior = "Seu Núm.";
-                                        row.Cells["colSeuNumero"].ToolTipText = "A coluna " + coluAnterior + " não pode ter seu valor repetido.";
+                                        row.Cells["colSeuNumero"].ToolTipText = "A coluna Seu Núm. não pode ter seu valor repetido.";
                                         // This flag is not reset between rows. Once a duplicate is
                                         // found, the whole pass returns false.
                                         seuNumeroRepetido = true;
@@ -353,9 +351,9 @@ namespace ImportacaoDeNotas
                         DataGridViewRow row = view.Rows[iRow];
 
                         bool rowHasData = false;
-                        foreach (var cell in row.Cells)
+                        foreach (DataGridViewCell cell in row.Cells)
                         {
-                            if (((DataGridViewCell)cell).Value != null)
+                            if (cell.Value != null)
                             {
                                 rowHasData = true;
                                 break;
@@ -434,7 +432,7 @@ namespace ImportacaoDeNotas
                 // The folder is found by removing the first file name from the full path. Every
                 // selected file is assumed to be in that same folder, which holds for a single
                 // OpenFileDialog multiselect.
-                path = dialog.FileName.ToString().Replace(dialog.SafeFileNames[0], "");
+                path = dialog.FileName.Replace(dialog.SafeFileNames[0], "");
                 fileNames = dialog.SafeFileNames;
 
                 try
@@ -442,9 +440,9 @@ namespace ImportacaoDeNotas
                     bool newRow = false;
                     // Import starts on the last grid row if it is still empty. Otherwise a fresh
                     // row is appended, so existing data is never overwritten.
-                    foreach (var cell in view.Rows[view.Rows.Count - 1].Cells)
+                    foreach (DataGridViewCell cell in view.Rows[view.Rows.Count - 1].Cells)
                     {
-                        if (((DataGridViewCell)cell).Value != null)
+                        if (cell.Value != null)
                         {
                             newRow = true;
                             break;
@@ -508,7 +506,7 @@ namespace ImportacaoDeNotas
                         // Both dEmi and dhEmi begin with yyyy-mm-dd. Characters 8-9 give the day,
                         // 5-6 the month and 0-3 the year, so the result is dd/mm/yyyy. Input
                         // shorter than 10 characters throws from Substring.
-                        string timeEmi = !String.IsNullOrEmpty(dEmi) ? dEmi.ToString().Substring(8, 2) + "/" + dEmi.ToString().Substring(5, 2) + "/" + dEmi.ToString().Substring(0, 4) : dEmi;
+                        string timeEmi = !String.IsNullOrEmpty(dEmi) ? dEmi.Substring(8, 2) + "/" + dEmi.Substring(5, 2) + "/" + dEmi.Substring(0, 4) : dEmi;
 
                         // The CPF is used when there is no CNPJ. If neither exists, .Value throws,
                         // and the general catch below ends the whole import, including the
@@ -557,7 +555,7 @@ namespace ImportacaoDeNotas
                                     if (!String.IsNullOrEmpty(dataVenc) && dataVenc.Length == 10)
                                     {
                                         // só funciona para formato padrão da nfe (amm-mm-dd)
-                                        dVencFat = dataVenc.ToString().Substring(8, 2) + "/" + dataVenc.ToString().Substring(5, 2) + "/" + dataVenc.ToString().Substring(0, 4);
+                                        dVencFat = dataVenc.Substring(8, 2) + "/" + dataVenc.Substring(5, 2) + "/" + dataVenc.Substring(0, 4);
                                     }
                                     try
                                     {
@@ -587,7 +585,7 @@ namespace ImportacaoDeNotas
                                     // The same yyyy-mm-dd to dd/mm/yyyy rearrangement is used for
                                     // dVenc. An empty dVenc stays empty, so the dVencFat fallback
                                     // can apply.
-                                    string dataVenc = !String.IsNullOrEmpty(dVen) ? dVen.ToString().Substring(8, 2) + "/" + dVen.ToString().Substring(5, 2) + "/" + dVen.ToString().Substring(0, 4) : dVen;
+                                    string dataVenc = !String.IsNullOrEmpty(dVen) ? dVen.Substring(8, 2) + "/" + dVen.Substring(5, 2) + "/" + dVen.Substring(0, 4) : dVen;
 
                                     if (String.IsNullOrEmpty(dataVenc) && !String.IsNullOrEmpty(dVencFat))
                                         dataVenc = dVencFat;
@@ -615,7 +613,7 @@ namespace ImportacaoDeNotas
                                     string vDesc = cobrType.Element(ns + "vDesc") != null ? cobrType.Element(ns + "vDesc").Value : String.Empty;
                                     string dVen = cobrType.Element(ns + "dVenc") != null ? cobrType.Element(ns + "dVenc").Value : String.Empty;
 
-                                    string dataVenc = !String.IsNullOrEmpty(dVen) ? dVen.ToString().Substring(8, 2) + "/" + dVen.ToString().Substring(5, 2) + "/" + dVen.ToString().Substring(0, 4) : dVen;
+                                    string dataVenc = !String.IsNullOrEmpty(dVen) ? dVen.Substring(8, 2) + "/" + dVen.Substring(5, 2) + "/" + dVen.Substring(0, 4) : dVen;
 
                                     if (String.IsNullOrEmpty(dataVenc) && !String.IsNullOrEmpty(dVencFat))
                                         dataVenc = dVencFat;
@@ -650,8 +648,7 @@ namespace ImportacaoDeNotas
                                     view.Rows.Add();
 
                                 var cell = view.Rows[ind].Cells[item];
-                                DataGridViewTextBoxColumn colInfor = new DataGridViewTextBoxColumn();
-                                colInfor = view.Columns[cell.ColumnIndex] as DataGridViewTextBoxColumn;
+                                DataGridViewTextBoxColumn colInfor = view.Columns[cell.ColumnIndex] as DataGridViewTextBoxColumn;
                                 string value = string.Empty;
 
                                 switch (item)
@@ -977,9 +974,9 @@ namespace ImportacaoDeNotas
         private void ajustaDataGridViewFocus(DataGridView view)
         {
             bool rowHasData = false;
-            foreach (var cell in view.Rows[view.CurrentRow.Index].Cells)
+            foreach (DataGridViewCell cell in view.Rows[view.CurrentRow.Index].Cells)
             {
-                if (((DataGridViewCell)cell).Value != null && ((DataGridViewCell)cell).Value != "")
+                if (cell.Value != null && cell.Value != "")
                 {
                     rowHasData = true;
                     break;
@@ -1064,7 +1061,7 @@ namespace ImportacaoDeNotas
                         // More than 11 digits are padded to 14, otherwise to 11. For example,
                         // "123" gives "00000000123". Anything that does not convert is exported as
                         // typed.
-                        if (cpfcnpjFormat.ToString().Length > 11)
+                        if (cpfcnpjFormat.Length > 11)
                             return String.Format("{0:00000000000000}", Convert.ToInt64(cpfcnpjFormat));
                         else
                             return String.Format("{0:00000000000}", Convert.ToInt64(cpfcnpjFormat));
