@@ -820,14 +820,14 @@ namespace ImportacaoDeNotas
             //keyValue == 86 -- V
             /**************************************************/
 
-            if (args.KeyValue == 9 || args.KeyValue == 39)
+            if (args.KeyValue == (int)Keys.Tab || args.KeyValue == (int)Keys.Right)
             {
                 if (view.SelectedCells.Count > 0)
                 {
                     view.BeginEdit(false);
-                    // Index 13 is colNFe, the last column. The grid is scrolled right so it
-                    // becomes visible.
-                    if (view == dgvTitulo && view.CurrentCell.ColumnIndex == 13)
+                    // colNFe is the last column. The grid is scrolled right so it becomes
+                    // visible.
+                    if (view == dgvTitulo && view.CurrentCell.ColumnIndex == colNFe.Index)
                     {
                         view.HorizontalScrollingOffset = 1700;
                     }
@@ -837,29 +837,29 @@ namespace ImportacaoDeNotas
                 }
             }
 
-            else if (args.KeyValue == 116)
+            else if (args.KeyValue == (int)Keys.F5)
             {
                 limpaTabela();
             }
-            else if (args.KeyValue == 117)
+            else if (args.KeyValue == (int)Keys.F6)
             {
                 validacaoDados();
             }
-            else if (args.KeyValue == 118)
+            else if (args.KeyValue == (int)Keys.F7)
             {
                 SaveMode = true;
                 geraArquivo();
                 SaveMode = false;
             }
-            else if (args.KeyValue == 119)
+            else if (args.KeyValue == (int)Keys.F8)
             {
                 leArquivo(dgvTitulo, true, false);
             }
-            else if (args.KeyValue == 121)
+            else if (args.KeyValue == (int)Keys.F10)
             {
                 leArquivo(dgvTitulo, true, true);
             }
-            else if (args.KeyValue == 46)
+            else if (args.KeyValue == (int)Keys.Delete)
             {
                 atualizaTotal(view);
             }
@@ -885,11 +885,11 @@ namespace ImportacaoDeNotas
                     Clipboard.SetText(string.Join(Environment.NewLine, lines));
                 }
             }
-            else if (args.KeyValue == 17)
+            else if (args.KeyValue == (int)Keys.ControlKey)
             {
                 intervaloCtrlV = DateTime.Now;
             }
-            else if (args.KeyValue == 86 && !string.IsNullOrEmpty(intervaloCtrlV.ToString()))
+            else if (args.KeyValue == (int)Keys.V && !string.IsNullOrEmpty(intervaloCtrlV.ToString()))
             {
                 var intervalo = DateTime.Now - intervaloCtrlV;
                 var millisecs = intervalo.Value.Milliseconds;
@@ -1126,7 +1126,7 @@ namespace ImportacaoDeNotas
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             // Allow "enter" to work like tab
-            if (msg.WParam.ToInt32() == 13)
+            if (msg.WParam.ToInt32() == (int)Keys.Enter)
             {
                 SendKeys.Send("{Tab}");
                 return true;
@@ -1138,7 +1138,7 @@ namespace ImportacaoDeNotas
             {
                 // Tab, but not Shift+Tab, from the CPF/CNPJ column jumps to the first empty cell
                 // to its right in the same row. If there is none, normal Tab handling continues.
-                if (msg.WParam.ToInt32() == 9 && keyData.ToString() != "Tab, Shift" && grid.CurrentCell.ColumnIndex == colCPFCNPJ.Index)
+                if (msg.WParam.ToInt32() == (int)Keys.Tab && keyData.ToString() != "Tab, Shift" && grid.CurrentCell.ColumnIndex == colCPFCNPJ.Index)
                 {
                     for (var i = grid.CurrentCell.ColumnIndex + 1; i < grid.Rows[grid.CurrentCell.RowIndex].Cells.Count; i++)
                     {
