@@ -89,30 +89,30 @@ namespace ImportacaoDeNotas
             }
 
             //Pesos são de 10 a 2, e de 11 a 2, respectivamente.
-            int[] arrPeso = new int[11];
+            int[] digitosCPF = new int[11];
 
             for (int i = 0; i < 11; i++)
             {
-                arrPeso[i] = int.Parse(CPF[i].ToString());
+                digitosCPF[i] = int.Parse(CPF[i].ToString());
             }
 
             int soma = 0;
 
             for (int i = 0; i < 9; i++)
             {
-                soma += (10 - i) * arrPeso[i];
+                soma += (10 - i) * digitosCPF[i];
             }
 
             int resto = soma % 11;
 
             if (resto == 1 || resto == 0)
             {
-                if (arrPeso[9] != 0)
+                if (digitosCPF[9] != 0)
                 {
                     return false;
                 }
             }
-            else if (arrPeso[9] != 11 - resto)
+            else if (digitosCPF[9] != 11 - resto)
             {
                 return false;
             }
@@ -122,19 +122,19 @@ namespace ImportacaoDeNotas
             soma = 0;
             for (int i = 0; i < 10; i++)
             {
-                soma += (11 - i) * arrPeso[i];
+                soma += (11 - i) * digitosCPF[i];
 
             }
             resto = soma % 11;
 
             if (resto == 1 || resto == 0)
             {
-                if (arrPeso[10] != 0)
+                if (digitosCPF[10] != 0)
                 {
                     return false;
                 }
             }
-            else if (arrPeso[10] != 11 - resto)
+            else if (digitosCPF[10] != 11 - resto)
             {
                 return false;
             }
